@@ -443,10 +443,9 @@ public class GameGUI : MonoBehaviour {
 			isGameOver = true;
 			displaySeconds = 0;
 			displayMinutes = 0;
-			// TotalScore only grows when this run's score plus bonus is higher than the stored
-			// total. It then adds the run to the total instead of replacing it.
+			// TotalScore keeps the best run: this run's score plus bonus replaces it when higher.
 			if(PlayerPrefs.GetInt("TotalScore") < PlayerPrefs.GetInt("CurrentScore") + PlayerPrefs.GetInt("BonusScore")){
-			PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + PlayerPrefs.GetInt("CurrentScore") + PlayerPrefs.GetInt("BonusScore"));
+			PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("CurrentScore") + PlayerPrefs.GetInt("BonusScore"));
 			PlayerPrefs.Save();
 			}
 			// This branch runs on every OnGUI call while the condition holds, so the flag limits
