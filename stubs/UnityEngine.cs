@@ -32,13 +32,11 @@ namespace UnityEngine {
 	}
 
 	public class GameObject {
-		public string name;
 		public bool activeSelf { get; private set; }
 		public Transform transform;
 		internal List<Component> components = new List<Component>();
 
 		public GameObject(string name){
-			this.name = name;
 			activeSelf = true;
 			transform = AddComponent<Transform>();
 			Engine.objects.Add(this);
