@@ -90,6 +90,9 @@ public class GameGUI : MonoBehaviour {
 	void Start () {
 		
 		isPause  = false;
+		// Statics outlive a scene load: the new scene starts with no game over and no wave window.
+		isGameOver = false;
+		lastWaveRemTime = 0;
 		storeLastWaveTime = true;
 
 		loop = 0;
@@ -384,6 +387,8 @@ public class GameGUI : MonoBehaviour {
 			
 			if(GUI.Button(new Rect(Screen.width*0.475f, Screen.height*0.535f, Screen.width*0.075f, Screen.height*0.125f), "", guiSkin.customStyles[8])){
 				isPause  = false;
+				// Credits the pause as resume does, so the countdown below cannot end this run.
+				PauseEnd = Time.time - PauseStrt + PauseEnd;
 				// Reloading the scene runs Awake again, which resets the score and wave keys.
 				Application.LoadLevel(Application.loadedLevel);
 			}
@@ -391,6 +396,7 @@ public class GameGUI : MonoBehaviour {
 			if(GUI.Button(new Rect(Screen.width*0.625f, Screen.height*0.535f, Screen.width*0.075f, Screen.height*0.125f), "", guiSkin.customStyles[9])){
 				ShowAds.ShowStartApp();
 				isPause  = false;
+				PauseEnd = Time.time - PauseStrt + PauseEnd;
 				Application.LoadLevel(1);
 			}
 		}
@@ -404,8 +410,8 @@ public class GameGUI : MonoBehaviour {
 			GUI.Label(new Rect(Screen.width*0.6f, Screen.height*0.515f, Screen.width*0.1f, Screen.height*0.05f), "" + (PlayerPrefs.GetInt("CurrentScore") + PlayerPrefs.GetInt("BonusScore")), guiSkin.customStyles[3]);
 			
 			if(GUI.Button(new Rect(Screen.width*0.35f, Screen.height*0.65f, Screen.width*0.075f, Screen.height*0.125f), "", guiSkin.customStyles[8])){
-				// isGameOver is static, so it lasts across scene loads. It has to be cleared
-				// before reloading, or the new scene would open on the game-over screen.
+				// isGameOver is static, so it lasts across scene loads. The countdown below sets it
+				// again in this pass, so the new scene's Start clears it too.
 				isGameOver =false;
 				Application.LoadLevel(Application.loadedLevel);					
 			}
@@ -433,13 +439,13 @@ public class GameGUI : MonoBehaviour {
 		// back. Example: 60 - 25 elapsed + 5 paused = 40 seconds left.
 		restSeconds = countDownSeconds - guiTime + PauseEnd;
 		// Rounding up keeps the timer showing 1 until the last fraction of a second has passed.
-		// The game-over branch below tests for exactly 0, so it fires only on a frame where
-		// restSeconds falls in the range (-1, 0].
+		// The game-over branch below fires on any frame where it is 0 or less, so neither a long
+		// frame nor a wave window that outlasts the countdown can skip it.
 		roundedRestSeconds = Mathf.CeilToInt(restSeconds);
 		if(roundedRestSeconds > 0 && isPause == false){
 			displaySeconds = roundedRestSeconds % 60;
 			displayMinutes = (int)(roundedRestSeconds / 60);
-		}else if(roundedRestSeconds == 0 && isPause == false && lastWaveRemTime <= 0){
+		}else if(roundedRestSeconds <= 0 && isPause == false && lastWaveRemTime <= 0){
 			isGameOver = true;
 			displaySeconds = 0;
 			displayMinutes = 0;

@@ -81,7 +81,11 @@ public class GameTests {
 		Assert.False(GameGUI.isPause);
 		Assert.Contains("Unity ad", Play("key Escape"));
 		Assert.True(GameGUI.isPause);
-		Assert.DoesNotContain("pauseBG", Play("click 410 280"));
+		// A pause that outlasts the countdown does not end the run on restart.
+		Play("wait 50");
+		string restart = Play("click 410 280");
+		Assert.DoesNotContain("pauseBG", restart);
+		Assert.DoesNotContain("interstitial", restart);
 		Assert.Equal(0, PlayerPrefs.GetInt("CurrentScore"));
 		Play("key Escape");
 		string menu = Play("click 530 280");
@@ -119,6 +123,16 @@ public class GameTests {
 		Assert.DoesNotContain("GameOverBG", Play("click 300 340"));
 		Play("wait 46");
 		Assert.Equal(5, PlayerPrefs.GetInt("TotalScore"));
+		// A restart inside the 8 s after a wave ends still gets a countdown that ends the game.
+		NewGame();
+		Play("touch 700 150", "wait 0.6", "release", "click 10 10", "click 410 280");
+		Assert.Contains("GameOverBG", Play("wait 46"));
+		// The last wave cleared with under 8 s left: the game ends once that window closes.
+		NewGame();
+		Play("touch 700 150");
+		PlayUntilWave(6);
+		Play("release", "wait 114", "touch 700 150", "wait 5", "release");
+		Assert.Contains("GameOverBG", Play("wait 15"));
 	}
 	
 	[Fact]
