@@ -8,11 +8,9 @@ using Xunit;
 // state is static, so the tests stay in one class, which xunit runs in order.
 public class GameTests {
 	
-	// A new launch: the statics that a new process starts with, then the scene.
+	// A new launch: no touch held, then the scene, whose Start clears GameGUI's statics.
 	static void NewGame(){
 		Console.SetError(TextWriter.Null);
-		GameGUI.lastWaveRemTime = 0;
-		GameGUI.isGameOver = false;
 		Input.touches.Clear();
 		Scene.Build();
 	}
