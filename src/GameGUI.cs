@@ -47,7 +47,7 @@ public class GameGUI : MonoBehaviour {
 	float restSeconds;
 	float roundedRestSeconds;
 	
-	float temp;
+	float waveStartTime;
 	 float PauseStrt ;
 	float PauseEnd;
 	
@@ -97,7 +97,7 @@ public class GameGUI : MonoBehaviour {
 
 		loop = 0;
 		
-		temp = 0; 
+		waveStartTime = 0; 
 		PauseStrt = 0;
 		PauseEnd = 0;
 		
@@ -111,9 +111,9 @@ public class GameGUI : MonoBehaviour {
 		// frame can run several steps in order if the score already passes later thresholds.
 		if(PlayerPrefs.GetInt("CurrentScore") > 5 && PlayerPrefs.GetInt("WavePoints") == 1 && lastWaveRemTime > 0){
 			
-				// temp marks the start of the new wave's countdown. PauseEnd is reset so pauses
-				// from the earlier wave are not credited to this one.
-				temp = Time.time;
+				// The new wave's countdown starts now. PauseEnd is reset so pauses from the earlier
+				// wave are not credited to this one.
+				waveStartTime = Time.time;
 				storeLastWaveTime = true;
 				PauseEnd = 0;
 				countDownSeconds = 60;
@@ -126,7 +126,7 @@ public class GameGUI : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt("CurrentScore") > 20 && PlayerPrefs.GetInt("WavePoints") == 2 && lastWaveRemTime > 0){
 			
-			 temp = Time.time;
+			 waveStartTime = Time.time;
 			storeLastWaveTime = true;
 				PauseEnd = 0;
 				countDownSeconds = 70;
@@ -140,7 +140,7 @@ public class GameGUI : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt("CurrentScore") > 40 && PlayerPrefs.GetInt("WavePoints") == 3 && lastWaveRemTime > 0){
 			
-			 temp = Time.time;
+			 waveStartTime = Time.time;
 			storeLastWaveTime = true;
 				PauseEnd = 0;
 				countDownSeconds = 90;
@@ -164,7 +164,7 @@ public class GameGUI : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt("CurrentScore") > 65 && PlayerPrefs.GetInt("WavePoints") == 4 && lastWaveRemTime > 0){
 			
-			 temp = Time.time;
+			 waveStartTime = Time.time;
 			storeLastWaveTime = true;
 				PauseEnd = 0;
 				countDownSeconds = 105;
@@ -185,7 +185,7 @@ public class GameGUI : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt("CurrentScore") > 95 && PlayerPrefs.GetInt("WavePoints") == 5 && lastWaveRemTime > 0){
 			
-			 temp = Time.time;
+			 waveStartTime = Time.time;
 			storeLastWaveTime = true;
 				PauseEnd = 0;
 				countDownSeconds = 120;
@@ -422,8 +422,8 @@ public class GameGUI : MonoBehaviour {
 			}
 		}	
 		
-		// Wave 1 times from the scene start. Later waves time from temp, which is set when the
-		// wave advances. If neither condition holds, guiTime keeps its last value.
+		// Wave 1 times from the scene start. Later waves time from waveStartTime, which is set when
+		// the wave advances. If neither condition holds, guiTime keeps its last value.
 		if(PlayerPrefs.GetInt("CurrentScore") < 10 && PlayerPrefs.GetInt("WavePoints") == 1){
 		
 			guiTime = Time.time-startTime;
@@ -431,7 +431,7 @@ public class GameGUI : MonoBehaviour {
 		}
 		else if(PlayerPrefs.GetInt("CurrentScore") > 9 && PlayerPrefs.GetInt("WavePoints") > 1){
 		
-			guiTime = Time.time - temp;
+			guiTime = Time.time - waveStartTime;
 		
 		}
 		
