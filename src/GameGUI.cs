@@ -49,7 +49,7 @@ public class GameGUI : MonoBehaviour {
 	
 	float waveStartTime;
 	 float PauseStrt ;
-	float PauseEnd;
+	float PauseTotal;
 	
 	public bool storeLastWaveTime = true;
 	
@@ -99,7 +99,7 @@ public class GameGUI : MonoBehaviour {
 		
 		waveStartTime = 0; 
 		PauseStrt = 0;
-		PauseEnd = 0;
+		PauseTotal = 0;
 		
 		// The first wave has 45 seconds. Later waves set their own lengths in Update.
 		countDownSeconds = 45;
@@ -111,11 +111,11 @@ public class GameGUI : MonoBehaviour {
 		// frame can run several steps in order if the score already passes later thresholds.
 		if(PlayerPrefs.GetInt("CurrentScore") > 5 && PlayerPrefs.GetInt("WavePoints") == 1 && lastWaveRemTime > 0){
 			
-				// The new wave's countdown starts now. PauseEnd is reset so pauses from the earlier
-				// wave are not credited to this one.
+				// The new wave's countdown starts now. PauseTotal is reset so pauses from the
+				// earlier wave are not credited to this one.
 				waveStartTime = Time.time;
 				storeLastWaveTime = true;
-				PauseEnd = 0;
+				PauseTotal = 0;
 				countDownSeconds = 60;
 			
 			 wavePoint2.SetActive(true); 
@@ -128,7 +128,7 @@ public class GameGUI : MonoBehaviour {
 			
 			 waveStartTime = Time.time;
 			storeLastWaveTime = true;
-				PauseEnd = 0;
+				PauseTotal = 0;
 				countDownSeconds = 70;
 			
 			 wavePoint3.SetActive(true); 
@@ -142,7 +142,7 @@ public class GameGUI : MonoBehaviour {
 			
 			 waveStartTime = Time.time;
 			storeLastWaveTime = true;
-				PauseEnd = 0;
+				PauseTotal = 0;
 				countDownSeconds = 90;
 			
 			 wavePoint1.SetActive(true); 
@@ -166,7 +166,7 @@ public class GameGUI : MonoBehaviour {
 			
 			 waveStartTime = Time.time;
 			storeLastWaveTime = true;
-				PauseEnd = 0;
+				PauseTotal = 0;
 				countDownSeconds = 105;
 			
 			 wavePoint1.SetActive(true); 
@@ -187,7 +187,7 @@ public class GameGUI : MonoBehaviour {
 			
 			 waveStartTime = Time.time;
 			storeLastWaveTime = true;
-				PauseEnd = 0;
+				PauseTotal = 0;
 				countDownSeconds = 120;
 			
 			 wavePoint1.SetActive(true); 
@@ -382,13 +382,13 @@ public class GameGUI : MonoBehaviour {
 				isPause  = false;
 					
 				// Adds up the total paused time across several pauses within the same wave.
-				PauseEnd = Time.time - PauseStrt + PauseEnd;	
+				PauseTotal = Time.time - PauseStrt + PauseTotal;	
 			}
 			
 			if(GUI.Button(new Rect(Screen.width*0.475f, Screen.height*0.535f, Screen.width*0.075f, Screen.height*0.125f), "", guiSkin.customStyles[8])){
 				isPause  = false;
 				// Credits the pause as resume does, so the countdown below cannot end this run.
-				PauseEnd = Time.time - PauseStrt + PauseEnd;
+				PauseTotal = Time.time - PauseStrt + PauseTotal;
 				// Reloading the scene runs Awake again, which resets the score and wave keys.
 				Application.LoadLevel(Application.loadedLevel);
 			}
@@ -396,7 +396,7 @@ public class GameGUI : MonoBehaviour {
 			if(GUI.Button(new Rect(Screen.width*0.625f, Screen.height*0.535f, Screen.width*0.075f, Screen.height*0.125f), "", guiSkin.customStyles[9])){
 				ShowAds.ShowStartApp();
 				isPause  = false;
-				PauseEnd = Time.time - PauseStrt + PauseEnd;
+				PauseTotal = Time.time - PauseStrt + PauseTotal;
 				Application.LoadLevel(1);
 			}
 		}
@@ -437,7 +437,7 @@ public class GameGUI : MonoBehaviour {
 		
 		// Remaining time is the wave's countdown minus elapsed time, plus the paused seconds added
 		// back. Example: 60 - 25 elapsed + 5 paused = 40 seconds left.
-		restSeconds = countDownSeconds - guiTime + PauseEnd;
+		restSeconds = countDownSeconds - guiTime + PauseTotal;
 		// Rounding up keeps the timer showing 1 until the last fraction of a second has passed.
 		// The game-over branch below fires on any frame where it is 0 or less, so neither a long
 		// frame nor a wave window that outlasts the countdown can skip it.
