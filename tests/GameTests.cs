@@ -4,8 +4,8 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// One test a job, on the example's own scene, driven by the example's own commands. The engine's
-// state is static, so the tests stay in one class, which xunit runs in order.
+// One test for each part of the HUD, on the example's own scene, driven by the example's own
+// commands. The engine's state is static, so the tests stay in one class, which xunit runs in order.
 public class GameTests {
 	
 	// A new launch: no touch held, then the scene, whose Start clears GameGUI's statics.
